@@ -134,7 +134,7 @@ public class Hudscript : MonoBehaviour
 		if (CanAnimate)
 		{
 			CanAnimate = false;
-			int anim = UnityEngine.Random.Range(0, 7);
+			int anim = UnityEngine.Random.Range(1, 8);
 			if (anim == 1)
 			{
 				Player.GetComponent<Animator>().SetTrigger("Punch1");
@@ -175,7 +175,7 @@ public class Hudscript : MonoBehaviour
 		if (CanAnimate)
 		{
 			CanAnimate = false;
-			int anim = UnityEngine.Random.Range(0, 5);
+			int anim = UnityEngine.Random.Range(1, 6);
 			if (anim == 1)
 			{
 				Player.GetComponent<Animator>().SetTrigger("Kick1");
@@ -207,7 +207,7 @@ public class Hudscript : MonoBehaviour
 		if (CanAnimate)
 		{
 			CanAnimate = false;
-			int anim = UnityEngine.Random.Range(0, 3);
+			int anim = UnityEngine.Random.Range(1, 4);
 			if (anim == 1)
 			{
 				Player.GetComponent<Animator>().SetTrigger("Sword1");
@@ -783,6 +783,7 @@ public class Hudscript : MonoBehaviour
 
 	public void UpdateTimerBar(float time)
 	{
+		timeBar.fillAmount = time / totalTime;
 	}
 
 	/// <summary>
