@@ -27,7 +27,6 @@ public class JobTests : SceneTest
         Assert.Equal("4", hud.LevelUpText.text);
         Assert.Equal(1, Time.timeScale);
         Assert.Same(LevelSpawner.Instance.Player, hud.Player);
-        GameData.LevelUpTemp = 0;
     }
 
     [Fact]
@@ -138,10 +137,7 @@ public class JobTests : SceneTest
         Constants.selectedLevel = 3;
         Hud.DisplayLevelComplete();
         Assert.Equal(4, GameData.GetCurrentLevel());
-        Play(0.15f);
-        Assert.False(Hud.levelCompleteScreen.activeSelf);
-        Play(0.1f);
-        Assert.True(Hud.levelCompleteScreen.activeSelf);
+        ChangesAfter(0.2f, Hud.levelCompleteScreen);
         Assert.True(LevelSpawner.Instance.Levels[3].activeSelf);
         Assert.Equal(150, GameData.GetCash());
         Assert.Equal("150", Hud.CashText.text);
@@ -162,10 +158,7 @@ public class JobTests : SceneTest
 
         Hud.DisplayLevelFailed();
         Assert.Equal(0.2f, Time.timeScale);
-        Play(0.95f);
-        Assert.False(Hud.levelFailedScreen.activeSelf);
-        Play(0.1f);
-        Assert.True(Hud.levelFailedScreen.activeSelf);
+        ChangesAfter(1, Hud.levelFailedScreen);
         Assert.True(spawner.Levels[1].activeSelf);
         Assert.All(cars, car => Assert.False(car.activeSelf || car.GetComponent<bl_MiniMapItem>().Icon.activeSelf));
         Assert.True(start.activeSelf && start.GetComponent<bl_MiniMapItem>().Icon.activeSelf);
@@ -184,10 +177,7 @@ public class JobTests : SceneTest
         Assert.Equal(0.2f, Time.timeScale);
         Assert.False(Constants.OnGoingMission);
         Assert.True(Constants.levelComplete);
-        Play(0.95f);
-        Assert.False(Hud.DummyLoading.activeSelf);
-        Play(0.1f);
-        Assert.True(Hud.DummyLoading.activeSelf);
+        ChangesAfter(1, Hud.DummyLoading);
     }
 
     [Fact]
@@ -205,10 +195,7 @@ public class JobTests : SceneTest
         Play(9);
         Assert.Equal(0, Hud.remTime);
         Assert.False(ticking.isPlaying || Hud.HudItems.activeSelf);
-        Play(1.95f);
-        Assert.False(Hud.timesUpScreen.activeSelf);
-        Play(0.1f);
-        Assert.True(Hud.timesUpScreen.activeSelf);
+        ChangesAfter(2, Hud.timesUpScreen);
 
         Hud.TimerReset();
         Assert.False(Hud.timesUpScreen.activeSelf);
@@ -288,10 +275,8 @@ public class JobTests : SceneTest
         Time.timeScale = 0.2f;
         Hud.OnStealthAttackClicked();
         Assert.False(player.activeSelf || Hud.StealthBtn.activeSelf || Hud.gamePlayControls.activeSelf);
-        Play(1.95f);
-        Assert.False(player.activeSelf);
-        Play(0.1f);
-        Assert.True(player.activeSelf && Hud.gamePlayControls.activeSelf);
+        ChangesAfter(2, player);
+        Assert.True(Hud.gamePlayControls.activeSelf);
     }
 
     [Fact]
@@ -313,10 +298,7 @@ public class JobTests : SceneTest
         Hud.DisplayMissionHint("Find the car");
         Assert.True(Hud.MissionHintBG.activeSelf);
         Assert.Equal("Find the car", Hud.MissionHint.text);
-        Play(9.9f);
-        Assert.True(Hud.MissionHintBG.activeSelf);
-        Play(0.15f);
-        Assert.False(Hud.MissionHintBG.activeSelf);
+        ChangesAfter(10, Hud.MissionHintBG, false);
     }
 
     [Fact]

@@ -31,6 +31,7 @@ public abstract class SceneTest : System.IDisposable
         }
         Constants.selectedLevel = 0;
         Constants.OnGoingMission = Constants.levelComplete = false;
+        GameData.LevelUpTemp = 0;
         Engine.SceneLoader = null;
         Engine.Reported += Lines.Add;
         NewRun();
@@ -52,6 +53,15 @@ public abstract class SceneTest : System.IDisposable
     }
 
     protected static void Play(float seconds) { Engine.Play(seconds); }
+
+    // The object is shown (or hidden) just after the given seconds of play, and not before.
+    protected static void ChangesAfter(float seconds, GameObject g, bool shown = true)
+    {
+        Play(seconds - 0.05f);
+        Assert.NotEqual(shown, g.activeSelf);
+        Play(0.1f);
+        Assert.Equal(shown, g.activeSelf);
+    }
 
     protected List<string> Ads() { return Lines.Where(line => line.StartsWith("ad ")).ToList(); }
 
