@@ -60,8 +60,8 @@ namespace UnityEngine
             (target as GameObject ?? ((Component)target).gameObject).keepOnLoad = true;
         }
 
-        // Makes a copy of the object's name, tag and place; the prefabs the scripts spawn carry no
-        // components.
+        // The copy takes the original's name and tag, at the given place. The prefabs the scripts
+        // spawn carry no components, so none are copied.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
             GameObject clone = new GameObject(original.name + "(Clone)") { tag = original.tag };
