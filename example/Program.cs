@@ -144,6 +144,11 @@ public static class Program
         {
             return "[" + string.Join(", ", items.Cast<object>().Select(Show)) + "]";
         }
+        if (value != null && value.GetType().IsClass && value.GetType().IsDefined(typeof(SerializableAttribute), false) && !(value is string))
+        {
+            // A serializable holder, such as an achievement: its fields, as the inspector shows them.
+            return "{ " + string.Join(", ", value.GetType().GetFields().Select(f => f.Name + " = " + Show(f.GetValue(value)))) + " }";
+        }
         return value == null || value is UnityEngine.Object o && o == null ? "null" : Convert.ToString(value, CultureInfo.InvariantCulture);
     }
 
