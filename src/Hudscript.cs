@@ -346,7 +346,6 @@ public class Hudscript : MonoBehaviour
 		}
 		missionDetailsScreen.SetActive(false);
 		StartCoroutine(waitForLevelComplete());
-		Constants.selectedLevel = 0;
 	}
 
 	public void DisplayLevelFailed()
@@ -659,8 +658,14 @@ public class Hudscript : MonoBehaviour
 	{
 		MissionHintBG.SetActive(true);
 		MissionHint.text = Hint.ToString();
-		StartCoroutine(waitForMissionHintDisable());
+		if (missionHintDisable != null)
+		{
+			StopCoroutine(missionHintDisable);
+		}
+		missionHintDisable = waitForMissionHintDisable();
+		StartCoroutine(missionHintDisable);
 	}
+	IEnumerator missionHintDisable;
 	IEnumerator waitForMissionHintDisable()
 	{
 		yield return new WaitForSeconds(10f);
@@ -673,7 +678,7 @@ public class Hudscript : MonoBehaviour
 	IEnumerator waitForLevelComplete()
 	{
 		yield return new WaitForSecondsRealtime(0.2f);
-		Destroy(spawner.Levels[Constants.selectedLevel].gameObject);
+		Destroy(spawner.Levels[Constants.selectedLevel - 1].gameObject);
 		levelCompleteScreen.SetActive(true);
 
 		// Current level n enables Levels[n - 1], and only while n is 5 or less.

@@ -139,11 +139,14 @@ public class JobTests : SceneTest
         Assert.Equal(4, GameData.GetCurrentLevel());
         ChangesAfter(0.2f, Hud.levelCompleteScreen);
         Assert.True(LevelSpawner.Instance.Levels[3].activeSelf);
+        Assert.Equal("destroyed Levels2", Assert.Single(Lines, l => l.StartsWith("destroyed")));
         Assert.Equal(150, GameData.GetCash());
         Assert.Equal("150", Hud.CashText.text);
         Assert.False(Hud.rateUsScreen.activeSelf);
         Play(0.8f);
         Assert.True(Hud.rateUsScreen.activeSelf);
+        Hud.onNextPressed();
+        Assert.Equal(4, Constants.selectedLevel);
     }
 
     [Fact]

@@ -161,6 +161,7 @@ public class RuleTests : SceneTest
     [Fact]
     public void TheTimerFreezesWhileTheLevelHasEnded()
     {
+        Constants.selectedLevel = 1;
         Hud.DisplayLevelComplete();
         Hud.StartCoroutine(Hud.timer());
         Play(3);
