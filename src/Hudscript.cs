@@ -941,7 +941,6 @@ public class Hudscript : MonoBehaviour
 		// The ray passes through the crosshair's screen position. The bullet leaves the gun's
 		// BulletPos and is turned toward the hit point; with no hit it keeps the muzzle rotation.
 		Ray ray = Camera.main.ScreenPointToRay(m_shooter_control.Crosshair.transform.position);
-		int playerLayer = LayerMask.NameToLayer("Player");
 		GameObject bullet = Instantiate(MeleeShooterController.Instance.NormalBullet, MeleeShooterController.Instance.ActiveGun.BulletPos.position, MeleeShooterController.Instance.ActiveGun.BulletPos.rotation);
 		if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 		{
@@ -977,7 +976,6 @@ public class Hudscript : MonoBehaviour
 			RPGHitPoint = Vector3.zero;
 			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay(m_shooter_control.Crosshair.transform.position);
-			int playerLayer = LayerMask.NameToLayer("Player");
 			if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 			{
 				RPGHitPoint = hit.point;
@@ -1029,7 +1027,6 @@ public class Hudscript : MonoBehaviour
 		SpearHitPoint = Vector3.zero;
 		RaycastHit hit;
 		Ray ray = Camera.main.ScreenPointToRay(m_shooter_control.Crosshair.transform.position);
-		int playerLayer = LayerMask.NameToLayer("Player");
 		if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 		{
 			SpearHitPoint = hit.point;

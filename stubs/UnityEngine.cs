@@ -419,14 +419,6 @@ namespace UnityEngine
         public const float Infinity = float.PositiveInfinity;
     }
 
-    public static class LayerMask
-    {
-        // Unity's built-in layers; a name the project never set up gives -1.
-        static readonly string[] layers = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-
-        public static int NameToLayer(string layerName) { return layerName == "" ? -1 : Array.IndexOf(layers, layerName); }
-    }
-
     public class Animator : Behaviour
     {
         readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
