@@ -248,7 +248,7 @@ public class Hudscript : MonoBehaviour
 		sound_m = SoundManager.Instance;
 		// A GameObject tagged "Player" must exist when Start runs. MatchPlayerPurchase replaces
 		// this reference later.
-		Player = GameObject.FindGameObjectWithTag("Player").gameObject;
+		Player = GameObject.FindGameObjectWithTag("Player");
 		remTime = totalTime;
 		m_shooter_control = MeleeShooterController.Instance;
 		mainCamera = Camera.main.gameObject;
@@ -566,7 +566,7 @@ public class Hudscript : MonoBehaviour
 	public void OnStealthAttackClicked()
 	{
 		Debug.LogError("Stealth btn clicked");
-		Player.gameObject.SetActive(false);
+		Player.SetActive(false);
 		PlayStealthAnimation(true);
 		StealthBtn.SetActive(false);
 		DisableGameplayItems();
@@ -578,7 +578,7 @@ public class Hudscript : MonoBehaviour
 
 	void GetControlsBack()
 	{
-		Player.gameObject.SetActive(true);
+		Player.SetActive(true);
 		EnableGameplayItems();
 		PlayStealthAnimation(false);
 	}
@@ -657,7 +657,7 @@ public class Hudscript : MonoBehaviour
 	public void DisplayMissionHint(string Hint)
 	{
 		MissionHintBG.SetActive(true);
-		MissionHint.text = Hint.ToString();
+		MissionHint.text = Hint;
 		if (missionHintDisable != null)
 		{
 			StopCoroutine(missionHintDisable);
@@ -678,7 +678,7 @@ public class Hudscript : MonoBehaviour
 	IEnumerator waitForLevelComplete()
 	{
 		yield return new WaitForSecondsRealtime(0.2f);
-		Destroy(spawner.Levels[Constants.selectedLevel - 1].gameObject);
+		Destroy(spawner.Levels[Constants.selectedLevel - 1]);
 		levelCompleteScreen.SetActive(true);
 
 		// Current level n enables Levels[n - 1], and only while n is 5 or less.
@@ -704,7 +704,7 @@ public class Hudscript : MonoBehaviour
 	{
 		yield return new WaitForSecondsRealtime(1f);
 		levelFailedScreen.SetActive(true);
-		spawner.Levels[Constants.selectedLevel].gameObject.SetActive(true);
+		spawner.Levels[Constants.selectedLevel].SetActive(true);
 		if (Constants.selectedLevel == 2)
 		{
 			FindObjectOfType<CreateAI>().lvl2CarCreated = false;
@@ -944,7 +944,7 @@ public class Hudscript : MonoBehaviour
 		GameObject bullet = Instantiate(MeleeShooterController.Instance.NormalBullet, MeleeShooterController.Instance.ActiveGun.BulletPos.position, MeleeShooterController.Instance.ActiveGun.BulletPos.rotation);
 		if (Physics.Raycast(ray, out hit, Mathf.Infinity))
 		{
-			bullet.gameObject.transform.LookAt(hit.point);
+			bullet.transform.LookAt(hit.point);
 			// A shot provokes only objects tagged Human that carry an EnemyAI.
 			if (hit.transform.CompareTag("Human"))
 			{
@@ -1933,7 +1933,7 @@ public class Hudscript : MonoBehaviour
 
 		// FindGameObjectWithTag only returns active objects, so this is the player that
 		// MatchPlayerPurchase just switched on.
-		DrawLine.Instance.Player = GameObject.FindGameObjectWithTag("Player").gameObject;
+		DrawLine.Instance.Player = GameObject.FindGameObjectWithTag("Player");
 		DrawLine.Instance._origin = ActivePlayerMasks.Instance.Origin;
 	}
 
@@ -1954,15 +1954,15 @@ public class Hudscript : MonoBehaviour
 		int player = GameData.GetCurrentPlayer();
 		if (player == 1)
 		{
-			m_updatedPlayer = spawner.MichealOutfits[GameData.GetOutfitEquipped() - 1].gameObject;
+			m_updatedPlayer = spawner.MichealOutfits[GameData.GetOutfitEquipped() - 1];
 		}
 		else if (player == 2)
 		{
-			m_updatedPlayer = spawner.TrevorOutfits[GameData.GetOutfitEquipped() - 1].gameObject;
+			m_updatedPlayer = spawner.TrevorOutfits[GameData.GetOutfitEquipped() - 1];
 		}
 		else if (player == 3)
 		{
-			m_updatedPlayer = spawner.FranklinOutfits[GameData.GetOutfitEquipped() - 1].gameObject;
+			m_updatedPlayer = spawner.FranklinOutfits[GameData.GetOutfitEquipped() - 1];
 		}
 		// m_updatedPlayer keeps its previous value if the stored player is not 1, 2 or 3, so at
 		// least one swap must have set it.
@@ -1973,7 +1973,7 @@ public class Hudscript : MonoBehaviour
 		// this HUD and, at the end, the aim line origin.
 		m_playerCamera.target = m_updatedPlayer.transform;
 		LevelSpawner.Instance.Player = m_updatedPlayer;
-		Player = m_updatedPlayer.gameObject;
+		Player = m_updatedPlayer;
 		ActivePlayerMasks m_activemask = m_updatedPlayer.GetComponent<ActivePlayerMasks>();
 		for (int i = 0; i < m_activemask.Masks.Length; i++)
 		{
