@@ -962,14 +962,15 @@ public class Hudscript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Bazooka cooldown flag. ShootingDelay clears it one scaled second after each shot.
+	/// Set while the bazooka may fire. A shot clears it, and ShootingDelay sets it again one scaled
+	/// second later.
 	/// </summary>
-	bool BazookaShooting = true;
+	bool CanShootBazooka = true;
 	public void BazookaShootBtnPressed()
 	{
-		if (BazookaShooting)
+		if (CanShootBazooka)
 		{
-			this.BazookaShooting = false;
+			this.CanShootBazooka = false;
 			GameObject rpg = Instantiate(MeleeShooterController.Instance.RpgMissile, MeleeShooterController.Instance.RpgPos.position, MeleeShooterController.Instance.RpgPos.rotation);
 			// Reset on every shot, so a miss leaves RPGHitPoint at Vector3.zero rather than the
 			// previous target.
@@ -988,7 +989,7 @@ public class Hudscript : MonoBehaviour
 	}
 	void ShootingDelay()
 	{
-		this.BazookaShooting = true;
+		this.CanShootBazooka = true;
 	}
 	/// <summary>
 	/// Hold to fire. rifleShooting stays set from button down until button up.
