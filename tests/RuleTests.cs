@@ -5,7 +5,7 @@ using UnityEngine.Advertisements;
 using Xunit;
 
 /// <summary>
-/// The rules and branches the jobs rest on.
+/// The rules and branches those features rest on.
 /// </summary>
 public class RuleTests : SceneTest
 {

@@ -5,9 +5,9 @@ using Xunit;
 using Gun = MeleeShooterController.GunEquipped;
 
 /// <summary>
-/// One test for each job of the game, driven as a tap or the engine drives it.
+/// One test for each thing the game does, driven as a tap or the engine drives it.
 /// </summary>
-public class JobTests : SceneTest
+public class FeatureTests : SceneTest
 {
     [Fact]
     public void StartUpShowsSavedCashAndDataOutlivesASceneLoad()
